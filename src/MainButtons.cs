@@ -24,6 +24,7 @@ public class MainButtons : MonoBehaviour
 	/// </summary>
 	public void Btn_Play()
 	{
+		Application.LoadLevel(2);
 	}
 
 	#endregion
