@@ -81,8 +81,8 @@ public static class Host
 			TextMesh text = o.GetComponent<TextMesh> ();
 			Console.WriteLine ("  " + o.name + " " + o.transform.position + (text == null ? "" : " \"" + text.text + "\""));
 		}
-		foreach (KeyValuePair<Rect, Texture> drawn in GUI.drawn)
-			Console.WriteLine ("  drawn " + drawn.Value.name);
+		foreach (Texture drawn in GUI.drawn)
+			Console.WriteLine ("  drawn " + drawn.name);
 		foreach (KeyValuePair<Vector3, Vector3> line in Gizmos.lines)
 			Console.WriteLine ("  gizmo line " + line.Key + " to " + line.Value);
 	}

@@ -125,7 +125,7 @@ public class JobTests : Play
 	public void J8_ArrowsSteerAndHandbrakeStops ()
 	{
 		Do ("load 3", "wait 0.1");
-		Assert.Equal (new[] { "handbrake", "left", "right" }, GUI.drawn.Select (d => d.Value.name));
+		Assert.Equal (new[] { "handbrake", "left", "right" }, GUI.drawn.Select (d => d.name));
 		Transform bus = Find ("bus").transform;
 		Do ("touch began 60 100", "wait 0.5", "touch ended 60 100");
 		Assert.True (bus.forward.x < -0.3);
