@@ -11,6 +11,7 @@ public class AudioLoopPlayer : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
+		if (!this.audio.isPlaying)
 		this.audio.Play ();
 	}
 }

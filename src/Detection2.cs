@@ -127,11 +127,14 @@ public class Detection2 : MonoBehaviour
 			// hidden.
 			jalnotraLife[lifeCount-1].SetActive(false);
 				
-				// lifeCount never goes below 1; the hit that would do so starts levelfail instead.
+				// lifeCount never goes below 1; the hit that would do so starts levelfail instead, once (b).
 				if(lifeCount>1)
 				lifeCount--;
-				else
+				else if(!b)
+				{
+				b=true;
 				StartCoroutine("levelfail");	
+				}
 			
 			isCollided = true;	
 			}

@@ -67,6 +67,7 @@ public class mainmenu : MonoBehaviour
 				hit.collider.gameObject.GetComponent<SpriteRenderer>().color = Color.gray;
 				StartCoroutine(changecolor(hit.collider.gameObject));
 
+				if (exitClassObject != null)
 				exitClassObject.Call ("ShowExitDialog");
 			}
 		}

@@ -194,7 +194,7 @@ public class JobTests : Play
 		Assert.NotEqual (tyre, Find ("tyre").transform.forward);
 		Assert.NotEqual (blade, Find ("windmill").transform.forward);
 		Assert.Equal ("road", Find ("plane").renderer.material.mainTexture.name);
-		Assert.True (Find ("music").GetComponent<AudioSource> ().plays > 0);
+		Assert.Equal (1, Find ("music").GetComponent<AudioSource> ().plays);
 		Assert.True (Find ("waterfall").activeSelf);
 	}
 
