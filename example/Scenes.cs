@@ -137,7 +137,7 @@ public static class Scenes
 		GameObject music = Make ("music", 0, 0, 0);
 		music.AddComponent<AudioSource> ();
 		music.AddComponent<AudioLoopPlayer> ();
-		Make ("waterSwitch", 400, 300, 0, new Vector3 (60, 60, 1)).AddComponent<asdasdasd> ().waterfall = Make ("waterfall", 40, 0, 80, active: false);
+		Make ("waterSwitch", 400, 300, 0, new Vector3 (60, 60, 1)).AddComponent<WaterfallButton> ().waterfall = Make ("waterfall", 40, 0, 80, active: false);
 		Transform path = Make ("path", 0, 0, 0).AddComponent<PathShow> ().transform;
 		for (int i = 0; i < 3; i++)
 			Make ("waypoint", 0, 0, 30 * i, parent: path);
