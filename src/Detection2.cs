@@ -32,12 +32,12 @@ public class Detection2 : MonoBehaviour
 	public int lifeCount;
 	bool isCollided;
 	public AudioClip failSound;
-    bool b=false;
+    bool failStarted=false;
 	public Texture overlayTexture;
 	GameObject xx;
 	int life=150;
 	int valuefarm;
-	bool x;
+	bool cashAwarded;
 
 	void Start()
 	{   
@@ -51,9 +51,9 @@ public class Detection2 : MonoBehaviour
 	    plane = GameObject.FindWithTag("plane");
 		cam=GameObject.FindWithTag("MainCamera").camera;
 		levels=Application.loadedLevel;
-        b = false;
+        failStarted = false;
 		smoothFollowScript=transform.gameObject.GetComponent("SmoothFollow")as SmoothFollow;	
-		x=false;
+		cashAwarded=false;
 	}
 	void Update()
 	{
@@ -127,12 +127,12 @@ public class Detection2 : MonoBehaviour
 			// hidden.
 			jalnotraLife[lifeCount-1].SetActive(false);
 				
-				// lifeCount never goes below 1; the hit that would do so starts levelfail instead, once (b).
+				// lifeCount never goes below 1; the hit that would do so starts levelfail instead, once (failStarted).
 				if(lifeCount>1)
 				lifeCount--;
-				else if(!b)
+				else if(!failStarted)
 				{
-				b=true;
+				failStarted=true;
 				StartCoroutine("levelfail");	
 				}
 			
@@ -170,16 +170,16 @@ public class Detection2 : MonoBehaviour
 		yield return new WaitForSeconds(1);				
 		AdMob.showInterstitial();
        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-       // x makes the 100 cash award happen once, even if fire starts from both Parking3 and a cube
+       // cashAwarded makes the 100 cash award happen once, even if fire starts from both Parking3 and a cube
        // hit.
-       if(!x){
+       if(!cashAwarded){
 		PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);	
 		tmCash.text=PlayerPrefs.GetInt("myCash").ToString()+" $";
 	
         transform.GetComponent<VehicleControl>().enabled = false;
         transform.GetComponent<Handbrake>().enabled = false;
         transform.GetComponent<RotateArrow>().enabled = false;
-        x=true;
+        cashAwarded=true;
 		}
 
 		// Pausing comes after the 1 second wait, because WaitForSeconds uses scaled time and would
