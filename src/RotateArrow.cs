@@ -64,9 +64,9 @@ public class RotateArrow : MonoBehaviour
 	{
 		if (!TimeController.isTimeOver && !TimeController.isGamePaused) 
 		{
-			LeftRect = new Rect (Screen.width - Utils.getX (780), Screen.height - Utils.getY (150), (float)((lefttex.width) + 100), (float)((lefttex.height) + 100));
+			LeftRect = new Rect (Screen.width - Utils.getX (780), Screen.height - Utils.getY (150), lefttex.width + 100, lefttex.height + 100);
 			GUI.DrawTexture (LeftRect, lefttex);
-			RightRect = new Rect (Screen.width - Utils.getX (650), Screen.height - Utils.getY (150), (float)((Right.width) + 100), (float)((Right.height) + 100));
+			RightRect = new Rect (Screen.width - Utils.getX (650), Screen.height - Utils.getY (150), Right.width + 100, Right.height + 100);
 
 			GUI.DrawTexture (RightRect, Right);
 		}
