@@ -4,12 +4,7 @@ public class Utils
 {
 	public bool isBackKeyPressed()
 	{
-		bool value = false;
-		if( Input.GetKeyDown(KeyCode.Escape ) )
-		{
-			value = true;
-		}
-		return value;
+		return Input.GetKeyDown(KeyCode.Escape );
 	}
 	
 	/// <summary>

@@ -25,7 +25,6 @@ public class VehicleController : MonoBehaviour
 			if(i != PlayerPrefs.GetInt("choice")){
 				excavators[i].SetActive(false);
 			}
-			else{}
 		}
 	}
 	
